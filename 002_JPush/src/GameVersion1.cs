@@ -66,6 +66,12 @@ public class GameVersion1 : IComparable<GameVersion1>
     public int DataVersion { get { return _dataVersion; } }
 
     /// <summary>
+    /// コードバージョン
+    /// json化したときに書き出され、[JsonConstructor]で読み戻される
+    /// </summary>
+    public int CodeVersion { get { return _codeVersion; } }
+
+    /// <summary>
     /// 以下アップデートし忘れ防止方法：
     /// ・ToString関数をアップデート
     /// ・json化したときの値をチェック

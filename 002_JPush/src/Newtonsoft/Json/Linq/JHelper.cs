@@ -37,7 +37,7 @@ namespace Newtonsoft.Json.Linq
 		public static T GetCommonProperty<T>(JObject jObj, string propertyName)
 		{
 			JObject jObject = jObj[propertyName] as JObject;
-			T result = (jObject != null) ? jObject.Value<T>() : default(T);
+			T result = (jObject != null) ? jObject.ToObject<T>() : default(T);
 			return result;
 		}
 
@@ -81,7 +81,7 @@ namespace Newtonsoft.Json.Linq
 				// Each entry becomes an object with Key and Value fields, the shape
 				// DeserializeDictionary reads.
 				jObject["Key"] = new JValue(item.Key);
-				jObject["Value"] = new JObject(item.Value);
+				jObject["Value"] = JToken.FromObject(item.Value);
 				jArray.Add(jObject);
 			}
 			return jArray;
