@@ -56,6 +56,7 @@ public class JsonTests
         Assert.Equal(10, JHelper.GetCommonProperty<Dictionary<string, int>>(jObj, "stats")["hp"]);
         Assert.Equal(10, JHelper.GetCommonProperty<JObject>(jObj, "stats").Value<int>("hp"));
         Assert.Null(JHelper.GetCommonProperty<JObject>(jObj, "missing"));
+        Assert.Equal("hero", JHelper.GetCommonProperty<string>(jObj, "name"));
         Assert.Equal(new[] { "a", "b" }, JHelper.GetListProperty<string>(jObj, "tags"));
         Assert.Empty(JHelper.GetListProperty<string>(jObj, "missing"));
     }

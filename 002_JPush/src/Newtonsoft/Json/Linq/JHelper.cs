@@ -36,8 +36,8 @@ namespace Newtonsoft.Json.Linq
 
 		public static T GetCommonProperty<T>(JObject jObj, string propertyName)
 		{
-			JObject jObject = jObj[propertyName] as JObject;
-			T result = (jObject != null) ? jObject.ToObject<T>() : default(T);
+			JToken jToken = jObj[propertyName];
+			T result = (jToken != null) ? jToken.ToObject<T>() : default(T);
 			return result;
 		}
 
