@@ -36,10 +36,10 @@ public static class Program
         JPushBinding.SetTags("Main Camera", "OnTags", "vip,level10");
         JPushBinding.AddLocalNotificationOnce(1, "Title", "Content");
 
-        Console.WriteLine("-- GameVersion1");
-        Console.WriteLine("Compare(3.5.4.1, 3.6.0.0): " + GameVersion1.Compare("3.5.4.1", "3.6.0.0"));
-        string json = JsonConvert.SerializeObject(new GameVersion1("3.5.4.1"));
-        Console.WriteLine(json + " -> " + JsonConvert.DeserializeObject<GameVersion1>(json).ToVersionString());
+        Console.WriteLine("-- GameVersion");
+        Console.WriteLine("Compare(3.5.4.1, 3.6.0.0): " + GameVersion.Compare("3.5.4.1", "3.6.0.0"));
+        string json = JsonConvert.SerializeObject(new GameVersion("3.5.4.1"));
+        Console.WriteLine(json + " -> " + JsonConvert.DeserializeObject<GameVersion>(json).ToVersionString());
 
         Console.WriteLine("-- JHelper");
         JArray array = JHelper.SerializeDictionary(new Dictionary<string, int> { { "gold", 100 }, { "gems", 5 } });

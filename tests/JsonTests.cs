@@ -24,23 +24,23 @@ public class JsonTests
     [Fact]
     public void VersionParsesComparesPrintsAndRoundTripsThroughJson()
     {
-        GameVersion1 version = new GameVersion1("3.5.4.1");
+        GameVersion version = new GameVersion("3.5.4.1");
         Assert.Equal("3:5:4:1", version.ToString());
         Assert.Equal("3.5.4.1", version.ToVersionString());
-        Assert.True(version.CompareTo(new GameVersion1("3.6.0.0")) < 0);
-        Assert.True(GameVersion1.Compare("4.0.0.0", "3.9.9.9") > 0);
+        Assert.True(version.CompareTo(new GameVersion("3.6.0.0")) < 0);
+        Assert.True(GameVersion.Compare("4.0.0.0", "3.9.9.9") > 0);
         string json = JsonConvert.SerializeObject(version);
-        Assert.Equal("3.5.4.1", JsonConvert.DeserializeObject<GameVersion1>(json).ToVersionString());
+        Assert.Equal("3.5.4.1", JsonConvert.DeserializeObject<GameVersion>(json).ToVersionString());
     }
 
     [Fact]
     public void VersionTextRulesAndCompareWithoutCode()
     {
-        Assert.Equal("0.3.1.0", new GameVersion1("3.5.4").ToVersionString());
-        Assert.Equal("3.0.4.1", new GameVersion1("3.x.4.1").ToVersionString());
-        Assert.Equal(0, GameVersion1.Compare("9:9:9:9", "0.3.1.0"));
-        Assert.Equal(0, GameVersion1.Compare("3.5.4.1", "3.5.4.9"));
-        Assert.True(GameVersion1.Compare("3.5.3.9", "3.5.4.0") < 0);
+        Assert.Equal("0.3.1.0", new GameVersion("3.5.4").ToVersionString());
+        Assert.Equal("3.0.4.1", new GameVersion("3.x.4.1").ToVersionString());
+        Assert.Equal(0, GameVersion.Compare("9:9:9:9", "0.3.1.0"));
+        Assert.Equal(0, GameVersion.Compare("3.5.4.1", "3.5.4.9"));
+        Assert.True(GameVersion.Compare("3.5.3.9", "3.5.4.0") < 0);
     }
 
     [Fact]

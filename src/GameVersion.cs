@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 /// <summary>
 /// ゲームバージョン
 /// </summary>
-public class GameVersion1 : IComparable<GameVersion1>
+public class GameVersion : IComparable<GameVersion>
 {
     private int _mainVersion;
     private int _codeVersion;
@@ -18,7 +18,7 @@ public class GameVersion1 : IComparable<GameVersion1>
     /// Newtonsoft binds JSON properties to these parameters by name.
     /// </summary>
     [JsonConstructor]
-    public GameVersion1(int mainVersion, int subVersion, int dataVersion, int codeVersion)
+    public GameVersion(int mainVersion, int subVersion, int dataVersion, int codeVersion)
     {
         _mainVersion = mainVersion;
         _subVersion = subVersion;
@@ -30,7 +30,7 @@ public class GameVersion1 : IComparable<GameVersion1>
     /// バージョン情報(4桁)からバージョンを生成
     /// example:3.5.4.1
     /// </summary>
-    public GameVersion1(string version)
+    public GameVersion(string version)
     {
         var buf = version.Split('.');
 
@@ -76,7 +76,7 @@ public class GameVersion1 : IComparable<GameVersion1>
     /// ・ToString関数をアップデート
     /// ・json化したときの値をチェック
     /// </summary>
-    public int CompareTo(GameVersion1 other)
+    public int CompareTo(GameVersion other)
     {
         if (_mainVersion != other._mainVersion)
             return _mainVersion - other._mainVersion;
@@ -92,8 +92,8 @@ public class GameVersion1 : IComparable<GameVersion1>
     public static int Compare(string version1, string version2)
     {
         // Only dotted text parses; the colon form from ToString falls back to the defaults.
-        GameVersion1 v1 = new GameVersion1(version1);
-        GameVersion1 v2 = new GameVersion1(version2);
+        GameVersion v1 = new GameVersion(version1);
+        GameVersion v2 = new GameVersion(version2);
 
         return v1.CompareTo(v2);
     }
