@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Newtonsoft.Json.Linq;
 
 namespace Newtonsoft.Json.Linq
 {
@@ -24,21 +23,19 @@ namespace Newtonsoft.Json.Linq
 		public static T GetCustomProperty<T>(JObject jObj, string propertyName, T defaultValue) where T : JSerializeBase
 		{
 			JObject jObject = jObj[propertyName] as JObject;
-			T result = defaultValue;
 			if (jObject != null)
 			{
 				// Deserialize fills the passed default instance itself, so the caller's object is
 				// changed and returned.
-				result.Deserialize(jObject);
+				defaultValue.Deserialize(jObject);
 			}
-			return result;
+			return defaultValue;
 		}
 
 		public static T GetCommonProperty<T>(JObject jObj, string propertyName)
 		{
 			JToken jToken = jObj[propertyName];
-			T result = (jToken != null) ? jToken.ToObject<T>() : default(T);
-			return result;
+			return (jToken != null) ? jToken.ToObject<T>() : default(T);
 		}
 
 		public static List<T> GetListProperty<T>(JObject jObj, string propertyName)
@@ -48,11 +45,7 @@ namespace Newtonsoft.Json.Linq
 			// A missing or non-array property gives an empty list, never null.
 			if (jArray != null)
 			{
-				IEnumerable<T> enumerable = jArray.Values<T>();
-				if (enumerable != null)
-				{
-					list.AddRange(enumerable);
-				}
+				list.AddRange(jArray.Values<T>());
 			}
 			return list;
 		}
@@ -62,11 +55,10 @@ namespace Newtonsoft.Json.Linq
 			JArray jArray = new JArray();
 			foreach (T item in list)
 			{
-				var jSerializeBase = (JSerializeBase)item;
 				// Null items are skipped, so the array can be shorter than the input.
-				if (jSerializeBase != null)
+				if (item != null)
 				{
-					jArray.Add(jSerializeBase.Serialize());
+					jArray.Add(item.Serialize());
 				}
 			}
 			return jArray;
@@ -99,13 +91,13 @@ namespace Newtonsoft.Json.Linq
 				JObject jObject = item as JObject;
 				if (jObject != null)
 				{
-					JToken jToken = jObject["Key"];
-					JToken jToken2 = jObject["Value"];
-					if (jToken != null && jToken2 != null)
+					JToken keyToken = jObject["Key"];
+					JToken valueToken = jObject["Value"];
+					if (keyToken != null && valueToken != null)
 					{
 						K key = jObject.Value<K>("Key");
 						V value = default(V);
-						if (jToken2 is JValue)
+						if (valueToken is JValue)
 						{
 							value = jObject.Value<V>("Value");
 						}
@@ -113,10 +105,10 @@ namespace Newtonsoft.Json.Linq
 						{
 							// Values that are neither scalars nor objects, and objects without a
 							// custom function, stay default(V).
-							JObject arg = jToken2 as JObject;
-							if (customDeserializeFunction != null && arg != null)
+							JObject valueObject = valueToken as JObject;
+							if (customDeserializeFunction != null && valueObject != null)
 							{
-								value = customDeserializeFunction(arg);
+								value = customDeserializeFunction(valueObject);
 							}
 						}
 						// Add throws if a key repeats in the array, so keys must be unique.
