@@ -12,9 +12,9 @@ namespace JPush {
     /// </summary>
     static JPushBinding()
     {
-        using (AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.briberia.JPushBridge.JPushBridge"))
+        using (AndroidJavaClass bridgeClass = new AndroidJavaClass("com.briberia.JPushBridge.JPushBridge"))
         {
-            _plugin = cls_UnityPlayer.CallStatic<AndroidJavaObject>("getInstance");
+            _plugin = bridgeClass.CallStatic<AndroidJavaObject>("getInstance");
         }
     }
     public static void SetDebug(bool debug) {
