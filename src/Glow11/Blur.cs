@@ -21,10 +21,10 @@ namespace Glow11
 
             for (int i = 0; i < settings.iterations; i++)
             {
-                RenderTexture buffer2 = RenderTexture.GetTemporary(buffer.width, buffer.height, 0, format);
-                Graphics.Blit(buffer, buffer2, material, 0);
+                RenderTexture blurred = RenderTexture.GetTemporary(buffer.width, buffer.height, 0, format);
+                Graphics.Blit(buffer, blurred, material, 0);
                 RenderTexture.ReleaseTemporary(buffer);
-                buffer = buffer2;
+                buffer = blurred;
             }
 
             Graphics.Blit(buffer, destination, material, 1 + (int)settings.blendMode);
